@@ -1,0 +1,57 @@
+using Microsoft.Win32;
+
+namespace StageEula
+{
+    public static class StageRegistryTools
+    {
+        public static string GetLocalMachineRegistryValue(string path, string key)
+        {
+            string value = "";
+            var subKey = Registry.LocalMachine.OpenSubKey(path, false);
+            if (subKey != null)
+            {
+                var testObject = subKey.GetValue(key);
+                // Only string values are returned. A missing key, a missing value or a non-string
+                // kind such as DWORD all give "".
+                value = testObject is string ? testObject.ToString() : "";
+            }
+
+            return value;
+        }
+
+        public static string GetCurrentUserRegistryValue(string path, string key)
+        {
+            string value = "";
+            var subKey = Registry.CurrentUser.OpenSubKey(path, false);
+            if (subKey != null)
+            {
+                var testObject = subKey.GetValue(key);
+                value = testObject is string ? testObject.ToString() : "";
+            }
+
+            return value;
+        }
+
+        /// <summary>
+        /// Returns "" on success, otherwise the caught exception's message.
+        /// </summary>
+        public static string SetCurrentUserRegistryValue(string path, string key, string value)
+        {
+            string err = "";
+            try
+            {
+                // CreateSubKey opens the path if it exists and creates any missing levels
+                // otherwise.
+                var regKey = Registry.CurrentUser.CreateSubKey(path);
+                regKey.SetValue(key, value, RegistryValueKind.String);
+            }
+            catch (System.NullReferenceException e)
+            {
+                err = e.Message;
+            }
+
+
+            return err;
+        }
+    }
+}
