@@ -7,14 +7,14 @@ namespace StageEula
         public static string GetLocalMachineRegistryValue(string path, string key)
         {
             string value = "";
-            var subKey = Registry.LocalMachine.OpenSubKey(path, false);
-            if (subKey != null)
-            {
-                var testObject = subKey.GetValue(key);
-                // Only string values are returned. A missing key, a missing value or a non-string
-                // kind such as DWORD all give "".
-                value = testObject is string ? testObject.ToString() : "";
-            }
+            using (var subKey = Registry.LocalMachine.OpenSubKey(path, false))
+                if (subKey != null)
+                {
+                    var testObject = subKey.GetValue(key);
+                    // Only string values are returned. A missing key, a missing value or a non-string
+                    // kind such as DWORD all give "".
+                    value = testObject is string ? testObject.ToString() : "";
+                }
 
             return value;
         }
@@ -22,12 +22,12 @@ namespace StageEula
         public static string GetCurrentUserRegistryValue(string path, string key)
         {
             string value = "";
-            var subKey = Registry.CurrentUser.OpenSubKey(path, false);
-            if (subKey != null)
-            {
-                var testObject = subKey.GetValue(key);
-                value = testObject is string ? testObject.ToString() : "";
-            }
+            using (var subKey = Registry.CurrentUser.OpenSubKey(path, false))
+                if (subKey != null)
+                {
+                    var testObject = subKey.GetValue(key);
+                    value = testObject is string ? testObject.ToString() : "";
+                }
 
             return value;
         }
@@ -42,8 +42,8 @@ namespace StageEula
             {
                 // CreateSubKey opens the path if it exists and creates any missing levels
                 // otherwise.
-                var regKey = Registry.CurrentUser.CreateSubKey(path);
-                regKey.SetValue(key, value, RegistryValueKind.String);
+                using (var regKey = Registry.CurrentUser.CreateSubKey(path))
+                    regKey.SetValue(key, value, RegistryValueKind.String);
             }
             catch (System.NullReferenceException e)
             {
