@@ -10,10 +10,10 @@ namespace StageEula
             using (var subKey = Registry.LocalMachine.OpenSubKey(path, false))
                 if (subKey != null)
                 {
-                    var testObject = subKey.GetValue(key);
+                    var data = subKey.GetValue(key);
                     // Only string values are returned. A missing key, a missing value or a non-string
                     // kind such as DWORD all give "".
-                    value = testObject is string ? testObject.ToString() : "";
+                    value = data is string ? data.ToString() : "";
                 }
 
             return value;
@@ -25,8 +25,8 @@ namespace StageEula
             using (var subKey = Registry.CurrentUser.OpenSubKey(path, false))
                 if (subKey != null)
                 {
-                    var testObject = subKey.GetValue(key);
-                    value = testObject is string ? testObject.ToString() : "";
+                    var data = subKey.GetValue(key);
+                    value = data is string ? data.ToString() : "";
                 }
 
             return value;
